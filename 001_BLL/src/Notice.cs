@@ -1,0 +1,58 @@
+using System.Data;
+using Model;
+namespace BLL
+{
+	/// <summary>
+	/// Notice
+	/// </summary>
+	public partial class Notice
+	{
+		/// <summary>
+		/// Methods only forward to the data layer, so any rule on notices lives there.
+		/// </summary>
+		private readonly DAL.NoticeDataAccess dal=new DAL.NoticeDataAccess();
+		public Notice()
+		{}
+		#region  BasicMethod
+		public bool Add(Model.NoticeModel model)
+		{
+			return dal.Add(model);
+		}
+		public bool Update(Model.NoticeModel model)
+		{
+			return dal.Update(model);
+		}
+       /// <summary>
+       /// The key passed here is not the one named for fetching; callers must supply the value the
+       /// data layer deletes by.
+       /// </summary>
+       public bool Delete(string Xming)
+		{
+			
+			return dal.Delete(Xming);
+		}
+		public Model.NoticeModel GetModel(string Shao)
+		{
+			
+			return dal.GetModel(Shao);
+		}
+	   
+        /// <summary>
+        /// 根据条件获得数据列表
+        /// </summary>
+        /// <param name="strWhere"></param>
+        /// <returns></returns>
+        public DataSet GetList(string strWhere)
+		{
+			return dal.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public DataSet GetList()
+		{
+			return dal.GetList();
+		}
+		#endregion  BasicMethod
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Model
+{
+   /// <summary>
+   /// Holds only the login name. Null or empty text is accepted as is.
+   /// </summary>
+   public class UserLogin
+    {
+        private String yhm1;
+        public String LoginName
+        {
+            set { yhm1 = value; }
+            get { return yhm1; }
+        }
+    }
+}
