@@ -10,7 +10,7 @@ namespace BLL
 		/// <summary>
 		/// All settings operations forward to this object and return its result as is.
 		/// </summary>
-		private readonly DAL.FieldSettingDataAccess dal=new DAL.FieldSettingDataAccess();
+		private readonly DataAccess.WifiSettingsDal dal=new DataAccess.WifiSettingsDal();
 		public FieldSetting()
 		{}
 		
@@ -21,7 +21,7 @@ namespace BLL
 			return dal.GetList(strWhere);
 		}
 		//增加
-		public bool Add(Model.FieldSettingModel model)
+		public bool Add(Model.SystemConfig model)
 		{
 			return dal.Add(model);
 		}
@@ -30,7 +30,7 @@ namespace BLL
 			return dal.GetList();
 		}
 		//修改
-		public bool Update(Model.FieldSettingModel model)
+		public bool Update(Model.SystemConfig model)
 		{
 			return dal.Update(model);
 		}

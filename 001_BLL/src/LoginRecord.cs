@@ -10,7 +10,7 @@ namespace BLL
         /// <summary>
         /// Every call hands its argument to this data access object without validation.
         /// </summary>
-        private readonly DAL.LoginDataAccess dal = new DAL.LoginDataAccess();
+        private readonly DataAccess.UserLoginDal dal = new DataAccess.UserLoginDal();
         public LoginRecord()
         { }
 		
@@ -23,7 +23,7 @@ namespace BLL
 			return dal.GetList(strWhere);
 		}
 		//增加用户
-		public bool Add(Model.LoginModel model)
+		public bool Add(Model.UserAccount model)
 		{
 			return dal.Add(model);
 		}
@@ -40,7 +40,7 @@ namespace BLL
 		/// </summary>
 		/// <param name="model">用户信息</param>
 		/// <returns></returns>
-		public bool Update(Model.LoginModel model)
+		public bool Update(Model.UserAccount model)
 		{
 			return dal.Update(model);
 		}

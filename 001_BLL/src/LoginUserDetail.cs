@@ -10,16 +10,16 @@ namespace BLL
 		/// <summary>
 		/// This class works on login models too, sharing the model type with login records.
 		/// </summary>
-		private readonly DAL.LoginUserDetailDataAccess dal=new DAL.LoginUserDetailDataAccess();
+		private readonly DataAccess.LoginUserDao dal=new DataAccess.LoginUserDao();
 		public LoginUserDetail()
 		{}
 		#region  BasicMethod
-		public bool Add(Model.LoginModel model)
+		public bool Add(Model.UserAccount model)
 		{
 			return dal.Add(model);
 		}
 		//修改信息
-		public bool Update(Model.LoginModel model)
+		public bool Update(Model.UserAccount model)
 		{
 			return dal.Update(model);
 		}
@@ -28,7 +28,7 @@ namespace BLL
 		{
 			return dal.Delete(Yhlxing);
 		}
-		public Model.LoginModel GetModel(string Yhlxing)
+		public Model.UserAccount GetModel(string Yhlxing)
 		{
 			
 			return dal.GetModel(Yhlxing);

@@ -10,15 +10,15 @@ namespace BLL
 		/// <summary>
 		/// Methods only forward to the data layer, so any rule on notices lives there.
 		/// </summary>
-		private readonly DAL.NoticeDataAccess dal=new DAL.NoticeDataAccess();
+		private readonly DataAccess.BorrowRecordDao dal=new DataAccess.BorrowRecordDao();
 		public Notice()
 		{}
 		#region  BasicMethod
-		public bool Add(Model.NoticeModel model)
+		public bool Add(Model.BorrowRecord model)
 		{
 			return dal.Add(model);
 		}
-		public bool Update(Model.NoticeModel model)
+		public bool Update(Model.BorrowRecord model)
 		{
 			return dal.Update(model);
 		}
@@ -31,7 +31,7 @@ namespace BLL
 			
 			return dal.Delete(Xming);
 		}
-		public Model.NoticeModel GetModel(string Shao)
+		public Model.BorrowRecord GetModel(string Shao)
 		{
 			
 			return dal.GetModel(Shao);

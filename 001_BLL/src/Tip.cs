@@ -10,15 +10,15 @@ namespace BLL
 		/// <summary>
 		/// Each method returns the data layer's result directly, adding no rules of its own.
 		/// </summary>
-		private readonly DAL.TipDataAccess dal=new DAL.TipDataAccess();
+		private readonly DataAccess.BookDao dal=new DataAccess.BookDao();
 		public Tip()
 		{}
 		#region  BasicMethod
-		public bool Add(Model.TipModel model)
+		public bool Add(Model.Book model)
 		{
 			return dal.Add(model);
 		}
-		public bool Update(Model.TipModel model)
+		public bool Update(Model.Book model)
 		{
 			return dal.Update(model);
 		}
@@ -31,7 +31,7 @@ namespace BLL
 			return dal.Delete(Shao);
 		}
 		//实体类
-		public Model.TipModel GetModel(string Shao)
+		public Model.Book GetModel(string Shao)
 		{
 			
 			return dal.GetModel(Shao);

@@ -11,7 +11,7 @@ namespace BLL
         /// Each instance holds its own data access object and every method passes straight through
         /// to it, with no checks here.
         /// </summary>
-        private readonly DAL.UserDataAccess dal = new DAL.UserDataAccess();
+        private readonly DataAccess.UserNameDao dal = new DataAccess.UserNameDao();
         public UserManager()
         { }
 		
@@ -26,7 +26,7 @@ namespace BLL
 		/// <summary>
 		/// 增加一个用户信息
 		/// </summary>
-		public bool Add(Model.UserModel model)
+		public bool Add(Model.UserLogin model)
 		{
 			return dal.Add(model);
 		}

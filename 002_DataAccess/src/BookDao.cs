@@ -7,7 +7,7 @@ namespace DataAccess
 {
 	public class BookDao
 	{
-		public bool Add(Model.BookInfo model)
+		public bool Add(Model.Book model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into ts(");
@@ -27,14 +27,14 @@ namespace DataAccess
 					new SqlParameter("@Ztai", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Shao;
 			parameters[1].Value = model.Sming;
-			parameters[2].Value = model.Zzhi;
+			parameters[2].Value = model.Author;
 			parameters[3].Value = model.Cbshi;
-			parameters[4].Value = model.Lsbn;
-			parameters[5].Value = model.Jge;
+			parameters[4].Value = model.Isbn;
+			parameters[5].Value = model.Price;
 			parameters[6].Value = model.Rksjiang;
-			parameters[7].Value = model.Gnwzhi;
-			parameters[8].Value = model.Zti;
-			parameters[9].Value = model.Ztai;
+			parameters[7].Value = model.Category;
+			parameters[8].Value = model.Edition;
+			parameters[9].Value = model.Status;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -46,7 +46,7 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public bool Update(Model.BookInfo model)
+		public bool Update(Model.Book model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update ts set ");
@@ -74,14 +74,14 @@ namespace DataAccess
 					new SqlParameter("@Ztai", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Shao;
 			parameters[1].Value = model.Sming;
-			parameters[2].Value = model.Zzhi;
+			parameters[2].Value = model.Author;
 			parameters[3].Value = model.Cbshi;
-			parameters[4].Value = model.Lsbn;
-			parameters[5].Value = model.Jge;
+			parameters[4].Value = model.Isbn;
+			parameters[5].Value = model.Price;
 			parameters[6].Value = model.Rksjiang;
-			parameters[7].Value = model.Gnwzhi;
-			parameters[8].Value = model.Zti;
-			parameters[9].Value = model.Ztai;
+			parameters[7].Value = model.Category;
+			parameters[8].Value = model.Edition;
+			parameters[9].Value = model.Status;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -113,7 +113,7 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public Model.BookInfo GetModel(string Shao)
+		public Model.Book GetModel(string Shao)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
@@ -123,7 +123,7 @@ namespace DataAccess
 					new SqlParameter("@Shao", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Shao;
 
-			Model.BookInfo model=new Model.BookInfo();
+			Model.Book model=new Model.Book();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
@@ -150,9 +150,9 @@ namespace DataAccess
 			strSql.Append("select 书号,书名,作者,出版社,ISBN,价格,入库时间,馆内位置,主题,状态 from ts");
 			return DbHelperSQL.Query(strSql.ToString());
 		}
-		public Model.BookInfo DataRowToModel(DataRow row)
+		public Model.Book DataRowToModel(DataRow row)
 		{
-			Model.BookInfo model=new Model.BookInfo();
+			Model.Book model=new Model.Book();
 			if (row != null)
 			{
 				if(row["书号"]!=null)
@@ -165,7 +165,7 @@ namespace DataAccess
 				}
 				if(row["作者"]!=null)
 				{
-					model.Zzhi=row["作者"].ToString();
+					model.Author=row["作者"].ToString();
 				}
 				if(row["出版社"]!=null)
 				{
@@ -173,11 +173,11 @@ namespace DataAccess
 				}
 				if(row["ISBN"]!=null)
 				{
-					model.Lsbn=row["ISBN"].ToString();
+					model.Isbn=row["ISBN"].ToString();
 				}
 				if(row["价格"]!=null)
 				{
-					model.Jge=row["价格"].ToString();
+					model.Price=row["价格"].ToString();
 				}
 				if(row["入库时间"]!=null && row["入库时间"].ToString()!="")
 				{
@@ -185,15 +185,15 @@ namespace DataAccess
 				}
 				if(row["馆内位置"]!=null)
 				{
-					model.Gnwzhi=row["馆内位置"].ToString();
+					model.Category=row["馆内位置"].ToString();
 				}
 				if(row["主题"]!=null)
 				{
-					model.Zti=row["主题"].ToString();
+					model.Edition=row["主题"].ToString();
 				}
 				if(row["状态"]!=null)
 				{
-					model.Ztai=row["状态"].ToString();
+					model.Status=row["状态"].ToString();
 				}
 			}
 			return model;

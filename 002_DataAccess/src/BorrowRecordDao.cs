@@ -26,15 +26,15 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Zyi", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Xming;
-			parameters[1].Value = model.Xhai;
+			parameters[1].Value = model.ReaderCode;
 			parameters[2].Value = model.Yhming;
-			parameters[3].Value = model.Sji;
+			parameters[3].Value = model.ItemCode;
 			parameters[4].Value = model.Shai;
 			parameters[5].Value = model.Sming;
-			parameters[6].Value = model.Jysjiang;
+			parameters[6].Value = model.BorrowDate;
 			parameters[7].Value = model.Hssjiang;
 			parameters[8].Value = model.Sshai;
-			parameters[9].Value = model.Zy;
+			parameters[9].Value = model.Major;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -73,15 +73,15 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Zyi", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Xming;
-			parameters[1].Value = model.Xhai;
+			parameters[1].Value = model.ReaderCode;
 			parameters[2].Value = model.Yhming;
-			parameters[3].Value = model.Sji;
+			parameters[3].Value = model.ItemCode;
 			parameters[4].Value = model.Shai;
 			parameters[5].Value = model.Sming;
-			parameters[6].Value = model.Jysjiang;
+			parameters[6].Value = model.BorrowDate;
 			parameters[7].Value = model.Hssjiang;
 			parameters[8].Value = model.Sshai;
-			parameters[9].Value = model.Zy;
+			parameters[9].Value = model.Major;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -161,7 +161,7 @@ namespace DataAccess
 				}
 				if(row["学号"]!=null)
 				{
-					model.Xhai=row["学号"].ToString();
+					model.ReaderCode=row["学号"].ToString();
 				}
 				if(row["用户名"]!=null)
 				{
@@ -169,7 +169,7 @@ namespace DataAccess
 				}
 				if(row["手机"]!=null)
 				{
-					model.Sji=row["手机"].ToString();
+					model.ItemCode=row["手机"].ToString();
 				}
 				if(row["书号"]!=null)
 				{
@@ -181,7 +181,7 @@ namespace DataAccess
 				}
 				if(row["借阅时间"]!=null && row["借阅时间"].ToString()!="")
 				{
-					model.Jysjiang=DateTime.Parse(row["借阅时间"].ToString());
+					model.BorrowDate=DateTime.Parse(row["借阅时间"].ToString());
 				}
 				if(row["还书时间"]!=null && row["还书时间"].ToString()!="")
 				{
@@ -193,7 +193,7 @@ namespace DataAccess
 				}
 				if(row["专业"]!=null)
 				{
-					model.Zy=row["专业"].ToString();
+					model.Major=row["专业"].ToString();
 				}
 			}
 			return model;

@@ -7,7 +7,7 @@ namespace DataAccess
 {
 	public class LoginUserDao
 	{
-		public bool Add(Model.LoginAccount model)
+		public bool Add(Model.UserAccount model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into dl(");
@@ -24,13 +24,13 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Sjhao", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Yhming;
-			parameters[1].Value = model.Mma;
-			parameters[2].Value = model.Yhlxing;
-			parameters[3].Value = model.Xhao;
+			parameters[1].Value = model.Password;
+			parameters[2].Value = model.UserType;
+			parameters[3].Value = model.StudentNo;
 			parameters[4].Value = model.Xming;
-			parameters[5].Value = model.Zy;
+			parameters[5].Value = model.Major;
 			parameters[6].Value = model.Sshao;
-			parameters[7].Value = model.Sjhao;
+			parameters[7].Value = model.PhoneNumber;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -42,7 +42,7 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public bool Update(Model.LoginAccount model)
+		public bool Update(Model.UserAccount model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update dl set ");
@@ -65,13 +65,13 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Sjhao", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Yhming;
-			parameters[1].Value = model.Mma;
-			parameters[2].Value = model.Yhlxing;
-			parameters[3].Value = model.Xhao;
+			parameters[1].Value = model.Password;
+			parameters[2].Value = model.UserType;
+			parameters[3].Value = model.StudentNo;
 			parameters[4].Value = model.Xming;
-			parameters[5].Value = model.Zy;
+			parameters[5].Value = model.Major;
 			parameters[6].Value = model.Sshao;
-			parameters[7].Value = model.Sjhao;
+			parameters[7].Value = model.PhoneNumber;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -103,7 +103,7 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public Model.LoginAccount GetModel(string Yhmimg)
+		public Model.UserAccount GetModel(string Yhmimg)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
@@ -113,7 +113,7 @@ namespace DataAccess
 					new SqlParameter("@Yhmimg", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Yhmimg;
 
-			Model.LoginAccount model=new Model.LoginAccount();
+			Model.UserAccount model=new Model.UserAccount();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
@@ -140,9 +140,9 @@ namespace DataAccess
 			strSql.Append("select 用户名,密码,类型,学号,姓名,专业,宿舍号,手机号 from dl");
 			return DbHelperSQL.Query(strSql.ToString());
 		}
-		public Model.LoginAccount DataRowToModel(DataRow row)
+		public Model.UserAccount DataRowToModel(DataRow row)
 		{
-			Model.LoginAccount model=new Model.LoginAccount();
+			Model.UserAccount model=new Model.UserAccount();
 			if (row != null)
 			{
 				if(row["用户名"]!=null)
@@ -151,15 +151,15 @@ namespace DataAccess
 				}
 				if(row["密码"]!=null)
 				{
-					model.Mma=row["密码"].ToString();
+					model.Password=row["密码"].ToString();
 				}
 				if(row["类型"]!=null)
 				{
-					model.Yhlxing=row["类型"].ToString();
+					model.UserType=row["类型"].ToString();
 				}
 				if(row["学号"]!=null)
 				{
-					model.Xhao=row["学号"].ToString();
+					model.StudentNo=row["学号"].ToString();
 				}
 				if(row["姓名"]!=null)
 				{
@@ -167,7 +167,7 @@ namespace DataAccess
 				}
 				if(row["专业"]!=null)
 				{
-					model.Zy=row["专业"].ToString();
+					model.Major=row["专业"].ToString();
 				}
 				if(row["宿舍号"]!=null)
 				{
@@ -175,7 +175,7 @@ namespace DataAccess
 				}
 				if(row["手机号"]!=null)
 				{
-					model.Sjhao=row["手机号"].ToString();
+					model.PhoneNumber=row["手机号"].ToString();
 				}
 			}
 			return model;

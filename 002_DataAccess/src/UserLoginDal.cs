@@ -9,7 +9,7 @@ namespace DataAccess
 	{
 		public UserLoginDal()
 		{}
-        public bool Add(Model.LoginAccount model)
+        public bool Add(Model.UserAccount model)
         {
 
             StringBuilder strSql = new StringBuilder();
@@ -25,8 +25,8 @@ namespace DataAccess
 				new SqlParameter("@Yhlxing", SqlDbType.NVarChar,50)};
 
             parameters[0].Value = model.Yhming;
-            parameters[1].Value = model.Mma;
-            parameters[2].Value = model.Yhlxing;
+            parameters[1].Value = model.Password;
+            parameters[2].Value = model.UserType;
 
             int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
             if (rows > 0)
@@ -38,7 +38,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public bool Update(Model.LoginAccount  model)
+        public bool Update(Model.UserAccount  model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update dl set ");
@@ -50,8 +50,8 @@ namespace DataAccess
 				new SqlParameter("@Yhlxing", SqlDbType.NVarChar,50),
                 new SqlParameter("@Mma", SqlDbType.NVarChar,50),
                 new SqlParameter("@Yhming", SqlDbType.NVarChar,50)};
-            parameters[0].Value = model.Yhlxing;
-            parameters[1].Value = model.Mma;
+            parameters[0].Value = model.UserType;
+            parameters[1].Value = model.Password;
             parameters[2].Value = model.Yhming;
   
             int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
@@ -84,7 +84,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public Model.LoginAccount GetModl(string UserName)
+        public Model.UserAccount GetModl(string UserName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top 1 用户名,密码,类型  from dl ");
@@ -105,9 +105,9 @@ namespace DataAccess
         }
       
 		
-		public Model.LoginAccount DataRowToModel(DataRow row)
+		public Model.UserAccount DataRowToModel(DataRow row)
 		{
-			Model.LoginAccount model=new Model.LoginAccount();
+			Model.UserAccount model=new Model.UserAccount();
 			if (row != null)
 			{
 				if(row["用户名"]!=null)
@@ -116,11 +116,11 @@ namespace DataAccess
 				}
 				if(row["密码"]!=null)
 				{
-					model.Mma=row["密码"].ToString();
+					model.Password=row["密码"].ToString();
 				}
 				if(row["类型"]!=null)
 				{
-					model.Yhlxing=row["类型"].ToString();
+					model.UserType=row["类型"].ToString();
 				}
 			}
 			return model;

@@ -13,7 +13,7 @@ namespace DataAccess
 			strSql.Append(" from yhm order by id desc  ");
 			return DbHelperSQL.Query(strSql.ToString());
 		}
-		public bool Add(Model.UserNameModel model)
+		public bool Add(Model.UserLogin model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into yhm(");
@@ -22,7 +22,7 @@ namespace DataAccess
 			strSql.Append("@Yhming) ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Yhming", SqlDbType.NVarChar,50)};
-			parameters[0].Value = model.Yhm1;
+			parameters[0].Value = model.LoginName;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)

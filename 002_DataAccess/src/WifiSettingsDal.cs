@@ -13,7 +13,7 @@ namespace DataAccess
 		public WifiSettingsDal()
 		{}
 
-        public bool Add(Model.WifiSettingsModel model)
+        public bool Add(Model.SystemConfig model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into glzd(");
@@ -28,7 +28,7 @@ namespace DataAccess
                 new SqlParameter("@Dyduang", SqlDbType.NVarChar,50),
                 new SqlParameter("@Deduang", SqlDbType.NVarChar,50),
                 new SqlParameter("@Dsduang", SqlDbType.NVarChar,20)};
-            parameters[0].Value = model.Yysjiang;
+            parameters[0].Value = model.RunTime;
             parameters[1].Value = model.Wifimma;
             parameters[2].Value = model.Dyduang;
             parameters[3].Value = model.Deduang;
@@ -45,7 +45,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public bool Update(Model.WifiSettingsModel model)
+        public bool Update(Model.SystemConfig model)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update glzd set ");
@@ -58,7 +58,7 @@ namespace DataAccess
                 new SqlParameter("@Dyduang", SqlDbType.NVarChar,500),
                 new SqlParameter("@Deduang", SqlDbType.NVarChar,500),
                 new SqlParameter("@Dsduang", SqlDbType.NVarChar,200)};
-            parameters[0].Value = model.Yysjiang;
+            parameters[0].Value = model.RunTime;
             parameters[1].Value = model.Wifimma;
             parameters[2].Value = model.Dyduang;
             parameters[3].Value = model.Deduang;
@@ -97,7 +97,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public Model.WifiSettingsModel GetModel(string Yysjiang)
+        public Model.SystemConfig GetModel(string Yysjiang)
         {
 
             StringBuilder strSql = new StringBuilder();
@@ -135,14 +135,14 @@ namespace DataAccess
             return DbHelperSQL.Query(strSql.ToString());
         }
 
-       public Model.WifiSettingsModel DataRowToModel(DataRow row)
+       public Model.SystemConfig DataRowToModel(DataRow row)
 		{
-           Model.WifiSettingsModel model = new Model.WifiSettingsModel();
+           Model.SystemConfig model = new Model.SystemConfig();
 			if (row != null)
 			{
 				if(row["营业时间"]!=null)
 				{
-					model.Yysjiang=row["营业时间"].ToString();
+					model.RunTime=row["营业时间"].ToString();
 				}
 				if(row["WiFi密码"]!=null)
 				{
