@@ -13,7 +13,7 @@ namespace DataAccess
         {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("insert into yhdl(");
+            strSql.Append("insert into dl(");
             strSql.Append("用户名,密码,类型 )");
             strSql.Append(" values( ");
             strSql.Append("@Yhming,@Mma,@Yhlxing) ");
