@@ -27,7 +27,7 @@ namespace System.Data.SqlClient
 			get { return base.CommandText; }
 			set
 			{
-				string sql = Regex.Replace(value ?? "", @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+				string sql = Regex.Replace(value, @"^\s*select\s+top\s+(\d+)\s+(.*)$", "select $2 limit $1", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 				base.CommandText = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*1\s*,\s*1\s*\)", "integer", RegexOptions.IgnoreCase);
 			}
 		}
