@@ -37,11 +37,6 @@ namespace System.Data.SqlClient
 			return Run(base.ExecuteNonQuery);
 		}
 
-		public override object ExecuteScalar()
-		{
-			return Run(base.ExecuteScalar);
-		}
-
 		public override SqliteDataReader ExecuteReader(CommandBehavior behavior)
 		{
 			return Run(() => base.ExecuteReader(behavior));
