@@ -50,11 +50,11 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Notice_UpdatesByTitleFetchesByNameAndDeletesByBookNumber()
+		public void Notice_UpdatesAndDeletesByBookNumberAndFetchesByName()
 		{
 			BLL.Notice notice = new BLL.Notice();
 			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "王五", ReaderCode = "2024001", Yhming = "wangwu", ItemCode = "139", Shai = "S1", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 1), Sshai = "3-101", Major = "计算机" }));
-			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "赵六", Shai = "S2", Sming = "水浒传", BorrowDate = new DateTime(2024, 4, 2) }));
+			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "赵六", Shai = "S2", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 2) }));
 			Assert.Equal(2, Count(notice.GetList()));
 			Assert.Equal(1, Count(notice.GetList("书号='S2'")));
 
@@ -66,6 +66,7 @@ namespace Tests
 			record.Hssjiang = new DateTime(2024, 4, 20);
 			Assert.True(notice.Update(record));
 			Assert.Equal(new DateTime(2024, 4, 20), notice.GetModel("王五").Hssjiang);
+			Assert.Equal(1, Count(notice.GetList("姓名='赵六' and 书号='S2'")));
 			Assert.True(notice.Delete("S1"));
 			Assert.Null(notice.GetModel("王五"));
 			Assert.Equal(1, Count(notice.GetList()));
@@ -144,7 +145,7 @@ namespace Tests
 			Assert.False(new BLL.Tip().Update(new Model.Book { Shao = "none" }));
 			Assert.False(new BLL.Tip().Delete("none"));
 			Assert.Null(new BLL.Notice().GetModel("none"));
-			Assert.False(new BLL.Notice().Update(new Model.BorrowRecord { Sming = "none" }));
+			Assert.False(new BLL.Notice().Update(new Model.BorrowRecord { Shai = "none" }));
 			Assert.False(new BLL.Notice().Delete("none"));
 			Assert.Null(new BLL.LoginUserDetail().GetModel("none"));
 			Assert.False(new BLL.LoginUserDetail().Update(new Model.UserAccount { Yhming = "none" }));

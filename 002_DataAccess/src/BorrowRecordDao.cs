@@ -60,7 +60,7 @@ namespace DataAccess
 			strSql.Append("还书时间=@Hssjiang,");
 			strSql.Append("宿舍号=@Sshao,");
 			strSql.Append("专业=@Zyi");
-			strSql.Append(" where  书名=@Sming ");
+			strSql.Append(" where  书号=@Shao ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Xming", SqlDbType.NVarChar,50),
 					new SqlParameter("@Xhao", SqlDbType.NVarChar,50),
