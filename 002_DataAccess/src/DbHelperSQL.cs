@@ -100,6 +100,7 @@ namespace DataAccess
 			}
 			catch (SqlException e)
 			{
+				conn.Close();
 				throw e;
 			}
 		}
