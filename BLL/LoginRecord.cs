@@ -55,7 +55,7 @@ namespace BLL
 			
 			// Deletion is keyed by login name alone; the result is whatever the data layer
 			// reports.
-			return dal.DeIete(UserName);
+			return dal.Delete(UserName);
 		}
 
 	}

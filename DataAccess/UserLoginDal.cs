@@ -64,7 +64,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public bool DeIete(string  UserName)
+        public bool Delete(string  UserName)
         {
 
             StringBuilder strSql = new StringBuilder();
@@ -84,7 +84,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public Model.UserAccount GetModl(string UserName)
+        public Model.UserAccount GetModel(string UserName)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select top 1 用户名,密码,类型  from dl ");
