@@ -13,13 +13,13 @@ namespace DataAccess
 			strSql.Append("insert into ts(");
 			strSql.Append("书号,书名,作者,出版社,ISBN,价格,入库时间,馆内位置,主题,状态)");
 			strSql.Append(" values(");
-			strSql.Append("@Shao,@Sming,@Zzhi,@Cbshi,@Lsbn,@Jge,@Rksjiang,@Gnwzhi,@Zti,@Ztai)");
+			strSql.Append("@Shao,@Sming,@Zzhi,@Cbshi,@Isbn,@Jge,@Rksjiang,@Gnwzhi,@Zti,@Ztai)");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Shao", SqlDbType.NVarChar,50),
 					new SqlParameter("@Sming", SqlDbType.NVarChar,50),
 					new SqlParameter("@Zzhi", SqlDbType.NVarChar,50),
 					new SqlParameter("@Cbshi", SqlDbType.NVarChar,50),
-					new SqlParameter("@Lsbn", SqlDbType.NVarChar,20),
+					new SqlParameter("@Isbn", SqlDbType.NVarChar,20),
 					new SqlParameter("@Jge", SqlDbType.NVarChar,50),
 					new SqlParameter("@Rksjiang", SqlDbType.DateTime),
 					new SqlParameter("@Gnwzhi", SqlDbType.NVarChar,50),
@@ -32,8 +32,8 @@ namespace DataAccess
 			parameters[4].Value = model.Isbn;
 			parameters[5].Value = model.Price;
 			parameters[6].Value = model.Rksjiang;
-			parameters[7].Value = model.Category;
-			parameters[8].Value = model.Edition;
+			parameters[7].Value = model.Location;
+			parameters[8].Value = model.Subject;
 			parameters[9].Value = model.Status;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
@@ -54,7 +54,7 @@ namespace DataAccess
 			strSql.Append("书名=@Sming,");
 			strSql.Append("作者=@Zzhi,");
 			strSql.Append("出版社=@Cbshi,");
-			strSql.Append("ISBN=@Lsbn,");
+			strSql.Append("ISBN=@Isbn,");
 			strSql.Append("价格=@Jge,");
 			strSql.Append("入库时间=@Rksjiang,");
 			strSql.Append("馆内位置=@Gnwzhi,");
@@ -66,7 +66,7 @@ namespace DataAccess
 					new SqlParameter("@Sming", SqlDbType.NVarChar,50),
 					new SqlParameter("@Zzhi", SqlDbType.NVarChar,50),
 					new SqlParameter("@Cbshi", SqlDbType.NVarChar,50),
-					new SqlParameter("@Lsbn", SqlDbType.NVarChar,20),
+					new SqlParameter("@Isbn", SqlDbType.NVarChar,20),
 					new SqlParameter("@Jge", SqlDbType.NVarChar,50),
 					new SqlParameter("@Rksjiang", SqlDbType.DateTime),
 					new SqlParameter("@Gnwzhi", SqlDbType.NVarChar,50),
@@ -79,8 +79,8 @@ namespace DataAccess
 			parameters[4].Value = model.Isbn;
 			parameters[5].Value = model.Price;
 			parameters[6].Value = model.Rksjiang;
-			parameters[7].Value = model.Category;
-			parameters[8].Value = model.Edition;
+			parameters[7].Value = model.Location;
+			parameters[8].Value = model.Subject;
 			parameters[9].Value = model.Status;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
@@ -185,11 +185,11 @@ namespace DataAccess
 				}
 				if(row["馆内位置"]!=null)
 				{
-					model.Category=row["馆内位置"].ToString();
+					model.Location=row["馆内位置"].ToString();
 				}
 				if(row["主题"]!=null)
 				{
-					model.Edition=row["主题"].ToString();
+					model.Subject=row["主题"].ToString();
 				}
 				if(row["状态"]!=null)
 				{

@@ -8,10 +8,10 @@ namespace Model
         private String shao; //书号
         private String zzhi;//作者
         private String cbshi;//出版社
-        private String lsbn; //图书编号isbn
+        private String isbn; //图书编号isbn
         private String jge; //价格
         private DateTime rksjiang;//入库时间
-        private String gnwzhi;//国内外
+        private String gnwzhi;//馆内位置
         private String yma;
         private String zti;
         private String ztai;//状态
@@ -41,8 +41,8 @@ namespace Model
         /// </summary>
         public String Isbn
         {
-            set { lsbn = value; }
-            get { return lsbn; }
+            set { isbn = value; }
+            get { return isbn; }
         }
         /// <summary>
         /// Price is a string, not a number. Sorting or summing needs parsing first, and text such
@@ -61,7 +61,7 @@ namespace Model
             set { rksjiang = value; }
             get { return rksjiang; }
         }
-        public String Category
+        public String Location
         {
             set { gnwzhi = value; }
             get { return gnwzhi; }
@@ -71,7 +71,7 @@ namespace Model
             set { yma = value; }
             get { return yma; }
         }
-        public String Edition
+        public String Subject
         {
             set { zti = value; }
             get { return zti; }

@@ -31,14 +31,14 @@ namespace Tests
 		public void Tip_AddsListsFetchesUpdatesAndDeletesBooks()
 		{
 			BLL.Tip tip = new BLL.Tip();
-			Assert.True(tip.Add(new Model.Book { Shao = "S1", Sming = "三国演义", Author = "罗贯中", Cbshi = "人民", Isbn = "978-1", Price = "45", Rksjiang = new DateTime(2024, 3, 1, 9, 30, 0), Category = "A区", Edition = "小说", Status = "在馆" }));
+			Assert.True(tip.Add(new Model.Book { Shao = "S1", Sming = "三国演义", Author = "罗贯中", Cbshi = "人民", Isbn = "978-1", Price = "45", Rksjiang = new DateTime(2024, 3, 1, 9, 30, 0), Location = "A区", Subject = "小说", Status = "在馆" }));
 			Assert.True(tip.Add(new Model.Book { Shao = "S2", Sming = "水浒传", Author = "施耐庵", Status = "在馆" }));
 			Assert.Equal(2, Count(tip.GetList()));
 			Assert.Equal(1, Count(tip.GetList("作者='施耐庵'")));
 
 			Model.Book book = tip.GetModel("S1");
 			Assert.Equal(new[] { "S1", "三国演义", "罗贯中", "人民", "978-1", "45", "A区", "小说", "在馆" },
-				new[] { book.Shao, book.Sming, book.Author, book.Cbshi, book.Isbn, book.Price, book.Category, book.Edition, book.Status });
+				new[] { book.Shao, book.Sming, book.Author, book.Cbshi, book.Isbn, book.Price, book.Location, book.Subject, book.Status });
 			Assert.Equal(new DateTime(2024, 3, 1, 9, 30, 0), book.Rksjiang);
 
 			book.Status = "借出";
