@@ -26,14 +26,14 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Zyi", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Xming;
-			parameters[1].Value = model.ReaderCode;
+			parameters[1].Value = model.StudentNo;
 			parameters[2].Value = model.Yhming;
-			parameters[3].Value = model.ItemCode;
-			parameters[4].Value = model.Shai;
+			parameters[3].Value = model.PhoneNumber;
+			parameters[4].Value = model.Shao;
 			parameters[5].Value = model.Sming;
 			parameters[6].Value = model.BorrowDate;
 			parameters[7].Value = model.Hssjiang;
-			parameters[8].Value = model.Sshai;
+			parameters[8].Value = model.Sshao;
 			parameters[9].Value = model.Major;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
@@ -73,14 +73,14 @@ namespace DataAccess
 					new SqlParameter("@Sshao", SqlDbType.NVarChar,20),
 					new SqlParameter("@Zyi", SqlDbType.NVarChar,50)};
 			parameters[0].Value = model.Xming;
-			parameters[1].Value = model.ReaderCode;
+			parameters[1].Value = model.StudentNo;
 			parameters[2].Value = model.Yhming;
-			parameters[3].Value = model.ItemCode;
-			parameters[4].Value = model.Shai;
+			parameters[3].Value = model.PhoneNumber;
+			parameters[4].Value = model.Shao;
 			parameters[5].Value = model.Sming;
 			parameters[6].Value = model.BorrowDate;
 			parameters[7].Value = model.Hssjiang;
-			parameters[8].Value = model.Sshai;
+			parameters[8].Value = model.Sshao;
 			parameters[9].Value = model.Major;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
@@ -161,7 +161,7 @@ namespace DataAccess
 				}
 				if(row["学号"]!=null)
 				{
-					model.ReaderCode=row["学号"].ToString();
+					model.StudentNo=row["学号"].ToString();
 				}
 				if(row["用户名"]!=null)
 				{
@@ -169,11 +169,11 @@ namespace DataAccess
 				}
 				if(row["手机"]!=null)
 				{
-					model.ItemCode=row["手机"].ToString();
+					model.PhoneNumber=row["手机"].ToString();
 				}
 				if(row["书号"]!=null)
 				{
-					model.Shai=row["书号"].ToString();
+					model.Shao=row["书号"].ToString();
 				}
 				if(row["书名"]!=null)
 				{
@@ -189,7 +189,7 @@ namespace DataAccess
 				}
 				if(row["宿舍号"]!=null)
 				{
-					model.Sshai=row["宿舍号"].ToString();
+					model.Sshao=row["宿舍号"].ToString();
 				}
 				if(row["专业"]!=null)
 				{

@@ -9,14 +9,14 @@ namespace Model
    public class BorrowRecord
     {
         private String _xming;//学员姓名
-        private String xhai; //学号
+        private String xhao; //学号
         private String yhming;//用户名
         private String sji;
-        private String shai;
+        private String shao;
         private String sming;
         private DateTime jysjiang; //借阅时间
         private DateTime hssjiang;//还书时间
-        private String sshai; //图书编号isbn
+        private String sshao; //宿舍号
         private String zy; //专业
 
         public String Xming
@@ -24,25 +24,25 @@ namespace Model
             set { _xming = value; }
             get { return _xming; }
         }
-        public String ReaderCode
+        public String StudentNo
         {
-            set { xhai = value; }
-            get { return xhai; }
+            set { xhao = value; }
+            get { return xhao; }
         }
         public String Yhming
         {
             set { yhming = value; }
             get { return yhming; }
         }
-        public String ItemCode
+        public String PhoneNumber
         {
             set { sji = value; }
             get { return sji; }
         }
-        public String Shai
+        public String Shao
         {
-            set { shai = value; }
-            get { return shai; }
+            set { shao = value; }
+            get { return shao; }
         }
         public String Sming
         {
@@ -68,10 +68,10 @@ namespace Model
             get { return hssjiang; }
         }
 
-        public String Sshai
+        public String Sshao
         {
-            set { sshai = value; }
-            get { return sshai; }
+            set { sshao = value; }
+            get { return sshao; }
         }
         public String Major
         {

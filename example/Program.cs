@@ -33,9 +33,9 @@ namespace Example
 
 			//借阅记录
 			BLL.Notice notice = new BLL.Notice();
-			Print("Notice.Add", notice.Add(new Model.BorrowRecord { Xming = "王五", ReaderCode = "2024001", Shai = "S002", Sming = "水浒传", BorrowDate = new DateTime(2024, 4, 1) }));
-			Print("Notice.Add", notice.Add(new Model.BorrowRecord { Xming = "赵六", ReaderCode = "2024002", Shai = "S003", Sming = "红楼梦", BorrowDate = new DateTime(2024, 4, 2) }));
-			Print("Notice.Update", notice.Update(new Model.BorrowRecord { Xming = "赵六", ReaderCode = "2024002", Shai = "S003", Sming = "红楼梦", BorrowDate = new DateTime(2024, 4, 2), Hssjiang = new DateTime(2024, 4, 20) }));
+			Print("Notice.Add", notice.Add(new Model.BorrowRecord { Xming = "王五", StudentNo = "2024001", Shao = "S002", Sming = "水浒传", BorrowDate = new DateTime(2024, 4, 1) }));
+			Print("Notice.Add", notice.Add(new Model.BorrowRecord { Xming = "赵六", StudentNo = "2024002", Shao = "S003", Sming = "红楼梦", BorrowDate = new DateTime(2024, 4, 2) }));
+			Print("Notice.Update", notice.Update(new Model.BorrowRecord { Xming = "赵六", StudentNo = "2024002", Shao = "S003", Sming = "红楼梦", BorrowDate = new DateTime(2024, 4, 2), Hssjiang = new DateTime(2024, 4, 20) }));
 			Model.BorrowRecord record = notice.GetModel("赵六");
 			Print("Notice.GetModel", record.Sming + " " + record.BorrowDate.ToString("yyyy-MM-dd") + " " + record.Hssjiang.ToString("yyyy-MM-dd"));
 			Print("Notice.Delete", notice.Delete("S002"));

@@ -53,14 +53,14 @@ namespace Tests
 		public void Notice_UpdatesAndDeletesByBookNumberAndFetchesByName()
 		{
 			BLL.Notice notice = new BLL.Notice();
-			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "王五", ReaderCode = "2024001", Yhming = "wangwu", ItemCode = "139", Shai = "S1", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 1), Sshai = "3-101", Major = "计算机" }));
-			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "赵六", Shai = "S2", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 2) }));
+			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "王五", StudentNo = "2024001", Yhming = "wangwu", PhoneNumber = "139", Shao = "S1", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 1), Sshao = "3-101", Major = "计算机" }));
+			Assert.True(notice.Add(new Model.BorrowRecord { Xming = "赵六", Shao = "S2", Sming = "三国演义", BorrowDate = new DateTime(2024, 4, 2) }));
 			Assert.Equal(2, Count(notice.GetList()));
 			Assert.Equal(1, Count(notice.GetList("书号='S2'")));
 
 			Model.BorrowRecord record = notice.GetModel("王五");
 			Assert.Equal(new[] { "王五", "2024001", "wangwu", "139", "S1", "三国演义", "3-101", "计算机" },
-				new[] { record.Xming, record.ReaderCode, record.Yhming, record.ItemCode, record.Shai, record.Sming, record.Sshai, record.Major });
+				new[] { record.Xming, record.StudentNo, record.Yhming, record.PhoneNumber, record.Shao, record.Sming, record.Sshao, record.Major });
 			Assert.Equal(new DateTime(2024, 4, 1), record.BorrowDate);
 
 			record.Hssjiang = new DateTime(2024, 4, 20);
@@ -145,7 +145,7 @@ namespace Tests
 			Assert.False(new BLL.Tip().Update(new Model.Book { Shao = "none" }));
 			Assert.False(new BLL.Tip().Delete("none"));
 			Assert.Null(new BLL.Notice().GetModel("none"));
-			Assert.False(new BLL.Notice().Update(new Model.BorrowRecord { Shai = "none" }));
+			Assert.False(new BLL.Notice().Update(new Model.BorrowRecord { Shao = "none" }));
 			Assert.False(new BLL.Notice().Delete("none"));
 			Assert.Null(new BLL.LoginUserDetail().GetModel("none"));
 			Assert.False(new BLL.LoginUserDetail().Update(new Model.UserAccount { Yhming = "none" }));
