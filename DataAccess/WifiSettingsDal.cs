@@ -28,7 +28,7 @@ namespace DataAccess
                 new SqlParameter("@Dyduang", SqlDbType.NVarChar,50),
                 new SqlParameter("@Deduang", SqlDbType.NVarChar,50),
                 new SqlParameter("@Dsduang", SqlDbType.NVarChar,20)};
-            parameters[0].Value = model.RunTime;
+            parameters[0].Value = model.OpeningHours;
             parameters[1].Value = model.Wifimma;
             parameters[2].Value = model.Dyduang;
             parameters[3].Value = model.Deduang;
@@ -58,7 +58,7 @@ namespace DataAccess
                 new SqlParameter("@Dyduang", SqlDbType.NVarChar,500),
                 new SqlParameter("@Deduang", SqlDbType.NVarChar,500),
                 new SqlParameter("@Dsduang", SqlDbType.NVarChar,200)};
-            parameters[0].Value = model.RunTime;
+            parameters[0].Value = model.OpeningHours;
             parameters[1].Value = model.Wifimma;
             parameters[2].Value = model.Dyduang;
             parameters[3].Value = model.Deduang;
@@ -142,7 +142,7 @@ namespace DataAccess
 			{
 				if(row["营业时间"]!=null)
 				{
-					model.RunTime=row["营业时间"].ToString();
+					model.OpeningHours=row["营业时间"].ToString();
 				}
 				if(row["WiFi密码"]!=null)
 				{

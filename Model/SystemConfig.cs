@@ -3,17 +3,17 @@ using System;
 namespace Model
 {
    /// <summary>
-   /// All settings, including RunTime and the three prize values, are strings. Callers must parse
-   /// them and handle null or non-numeric text.
+   /// All settings, including OpeningHours and the three paragraphs, are strings. Callers must handle
+   /// null text.
    /// </summary>
    public class SystemConfig
     {
-        private String yysjiang;//用时长
+        private String yysjiang;//营业时间
         private String wifimma;//wifi密码
-        private String dyduang;//第一等奖
-         private String deduang;//第二等奖
-        private String dsduang;//第三等奖
-        public String RunTime
+        private String dyduang;//第一段
+         private String deduang;//第二段
+        private String dsduang;//第三段
+        public String OpeningHours
         {
             set { yysjiang = value; }
             get { return yysjiang; }

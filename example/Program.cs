@@ -66,10 +66,10 @@ namespace Example
 
 			//图书馆设置
 			BLL.FieldSetting setting = new BLL.FieldSetting();
-			Print("FieldSetting.Add", setting.Add(new Model.SystemConfig { RunTime = "8:00-22:00", Wifimma = "library", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
-			Print("FieldSetting.Add", setting.Add(new Model.SystemConfig { RunTime = "9:00-17:00", Wifimma = "weekend", Dyduang = "80", Deduang = "40", Dsduang = "10" }));
+			Print("FieldSetting.Add", setting.Add(new Model.SystemConfig { OpeningHours = "8:00-22:00", Wifimma = "library", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
+			Print("FieldSetting.Add", setting.Add(new Model.SystemConfig { OpeningHours = "9:00-17:00", Wifimma = "weekend", Dyduang = "80", Deduang = "40", Dsduang = "10" }));
 			Print("FieldSetting.Delete", setting.Delete("9:00-17:00"));
-			Print("FieldSetting.Update", setting.Update(new Model.SystemConfig { RunTime = "8:00-21:00", Wifimma = "library2", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
+			Print("FieldSetting.Update", setting.Update(new Model.SystemConfig { OpeningHours = "8:00-21:00", Wifimma = "library2", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
 			Print("FieldSetting.GetList", setting.GetList());
 		}
 

@@ -126,13 +126,13 @@ namespace Tests
 		public void FieldSetting_DeletesByOpeningHoursAndUpdatesTheRowThereIs()
 		{
 			BLL.FieldSetting setting = new BLL.FieldSetting();
-			Assert.True(setting.Add(new Model.SystemConfig { RunTime = "8:00-22:00", Wifimma = "library", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
-			Assert.True(setting.Add(new Model.SystemConfig { RunTime = "9:00-17:00", Wifimma = "weekend" }));
+			Assert.True(setting.Add(new Model.SystemConfig { OpeningHours = "8:00-22:00", Wifimma = "library", Dyduang = "100", Deduang = "50", Dsduang = "20" }));
+			Assert.True(setting.Add(new Model.SystemConfig { OpeningHours = "9:00-17:00", Wifimma = "weekend" }));
 			Assert.Equal(2, Count(setting.GetList()));
 			Assert.Equal(1, Count(setting.GetList("WiFi密码='weekend'")));
 
 			Assert.True(setting.Delete("9:00-17:00"));
-			Assert.True(setting.Update(new Model.SystemConfig { RunTime = "8:00-21:00", Wifimma = "library2", Dyduang = "90", Deduang = "45", Dsduang = "15" }));
+			Assert.True(setting.Update(new Model.SystemConfig { OpeningHours = "8:00-21:00", Wifimma = "library2", Dyduang = "90", Deduang = "45", Dsduang = "15" }));
 			DataSet ds = setting.GetList();
 			Assert.Equal(1, Count(ds));
 			Assert.Equal(new object[] { "8:00-21:00", "library2", "90", "45", "15" }, ds.Tables[0].Rows[0].ItemArray);
@@ -152,7 +152,7 @@ namespace Tests
 			Assert.False(new BLL.LoginUserDetail().Delete("none"));
 			Assert.False(new BLL.LoginRecord().Update(new Model.UserAccount { Yhming = "none" }));
 			Assert.False(new BLL.LoginRecord().Delete("none"));
-			Assert.False(new BLL.FieldSetting().Update(new Model.SystemConfig { RunTime = "none" }));
+			Assert.False(new BLL.FieldSetting().Update(new Model.SystemConfig { OpeningHours = "none" }));
 			Assert.False(new BLL.FieldSetting().Delete("none"));
 		}
 
