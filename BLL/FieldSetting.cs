@@ -35,9 +35,9 @@ namespace BLL
 			return dal.Update(model);
 		}
 		//删除
-		public bool Delete(string UserName)
+		public bool Delete(string Yysjiang)
 		{
-			return dal.Delete(UserName);
+			return dal.Delete(Yysjiang);
 		}
 	 
 		#endregion  BasicMethod

@@ -24,14 +24,14 @@ namespace BLL
 			return dal.Update(model);
 		}
 		//删除信息
-		public bool Delete(string Yhlxing)
+		public bool Delete(string Yhming)
 		{
-			return dal.Delete(Yhlxing);
+			return dal.Delete(Yhming);
 		}
-		public Model.UserAccount GetModel(string Yhlxing)
+		public Model.UserAccount GetModel(string Yhming)
 		{
 			
-			return dal.GetModel(Yhlxing);
+			return dal.GetModel(Yhming);
 		}
 		//查询信息
 		/// <summary>

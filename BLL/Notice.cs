@@ -26,15 +26,15 @@ namespace BLL
        /// The key passed here is not the one named for fetching; callers must supply the value the
        /// data layer deletes by.
        /// </summary>
-       public bool Delete(string Xming)
+       public bool Delete(string Shao)
 		{
 			
-			return dal.Delete(Xming);
+			return dal.Delete(Shao);
 		}
-		public Model.BorrowRecord GetModel(string Shao)
+		public Model.BorrowRecord GetModel(string Xming)
 		{
 			
-			return dal.GetModel(Shao);
+			return dal.GetModel(Xming);
 		}
 	   
         /// <summary>

@@ -98,9 +98,9 @@ namespace DataAccess
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from jts ");
-			strSql.Append(" where 书号=@Sming ");
+			strSql.Append(" where 书号=@Shao ");
 			SqlParameter[] parameters = {
-					new SqlParameter("@Sming", SqlDbType.NVarChar,50)			};
+					new SqlParameter("@Shao", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Shao;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
@@ -113,7 +113,7 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public Model.BorrowRecord GetModel(string Shao)
+		public Model.BorrowRecord GetModel(string Xming)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
@@ -121,7 +121,7 @@ namespace DataAccess
 			strSql.Append(" where 姓名=@Xming");
 			SqlParameter[] parameters = {
 					new SqlParameter("@Xming", SqlDbType.NVarChar,50)			};
-			parameters[0].Value = Shao;
+			parameters[0].Value = Xming;
 
 			Model.BorrowRecord model=new Model.BorrowRecord();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);

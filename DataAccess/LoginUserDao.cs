@@ -13,9 +13,9 @@ namespace DataAccess
 			strSql.Append("insert into dl(");
 			strSql.Append("用户名,密码,类型,学号,姓名,专业,宿舍号,手机号)");
 			strSql.Append(" values(");
-			strSql.Append("@Yhmimg,@Mma,@Yhlxing,@Xhao,@Xming,@Zy,@Sshao,@Sjhao)");
+			strSql.Append("@Yhming,@Mma,@Yhlxing,@Xhao,@Xming,@Zy,@Sshao,@Sjhao)");
 			SqlParameter[] parameters = {
-					new SqlParameter("@Yhmimg", SqlDbType.NVarChar,50),
+					new SqlParameter("@Yhming", SqlDbType.NVarChar,50),
 					new SqlParameter("@Mma", SqlDbType.NVarChar,50),
 					new SqlParameter("@Yhlxing", SqlDbType.NVarChar,50),
 					new SqlParameter("@Xhao", SqlDbType.NVarChar,50),
@@ -46,7 +46,7 @@ namespace DataAccess
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update dl set ");
-			strSql.Append("用户名=@Yhmimg,");
+			strSql.Append("用户名=@Yhming,");
 			strSql.Append("密码=@Mma,");
 			strSql.Append("类型=@Yhlxing,");
 			strSql.Append("学号=@Xhao,");
@@ -54,9 +54,9 @@ namespace DataAccess
 			strSql.Append("专业=@Zy,");
 			strSql.Append("宿舍号=@Sshao,");
 			strSql.Append("手机号=@Sjhao");
-			strSql.Append(" where 用户名=@Yhmimg");
+			strSql.Append(" where 用户名=@Yhming");
 			SqlParameter[] parameters = {
-					new SqlParameter("@Yhmimg", SqlDbType.NVarChar,50),
+					new SqlParameter("@Yhming", SqlDbType.NVarChar,50),
 					new SqlParameter("@Mma", SqlDbType.NVarChar,50),
 					new SqlParameter("@Yhlxing", SqlDbType.NVarChar,50),
 					new SqlParameter("@Xhao", SqlDbType.NVarChar,50),
@@ -83,15 +83,15 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public bool Delete(string Yhmimg)
+		public bool Delete(string Yhming)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from dl ");
-			strSql.Append(" where 用户名=@Yhmimg ");
+			strSql.Append(" where 用户名=@Yhming ");
 			SqlParameter[] parameters = {
-					new SqlParameter("@Yhmimg", SqlDbType.NVarChar,50)			};
-			parameters[0].Value = Yhmimg;
+					new SqlParameter("@Yhming", SqlDbType.NVarChar,50)			};
+			parameters[0].Value = Yhming;
 
 			int rows=DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 			if (rows > 0)
@@ -103,15 +103,15 @@ namespace DataAccess
 				return false;
 			}
 		}
-		public Model.UserAccount GetModel(string Yhmimg)
+		public Model.UserAccount GetModel(string Yhming)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select top 1 用户名,密码,类型,学号,姓名,专业,宿舍号,手机号 from dl");
-			strSql.Append(" where 用户名=@Yhmimg");
+			strSql.Append(" where 用户名=@Yhming");
 			SqlParameter[] parameters = {
-					new SqlParameter("@Yhmimg", SqlDbType.NVarChar,50)			};
-			parameters[0].Value = Yhmimg;
+					new SqlParameter("@Yhming", SqlDbType.NVarChar,50)			};
+			parameters[0].Value = Yhming;
 
 			Model.UserAccount model=new Model.UserAccount();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);

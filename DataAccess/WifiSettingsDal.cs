@@ -75,7 +75,7 @@ namespace DataAccess
                 return false;
             }
         }
-        public bool Delete(string Yhmimg)
+        public bool Delete(string Yysjiang)
         {
 
             StringBuilder strSql = new StringBuilder();
@@ -84,7 +84,7 @@ namespace DataAccess
             SqlParameter[] parameters =
 			{
 				new SqlParameter("@Yysjiang", SqlDbType.NVarChar,50)	};
-            parameters[0].Value = Yhmimg;
+            parameters[0].Value = Yysjiang;
             int rows = DbHelperSQL.ExecuteSql(strSql.ToString(), parameters);
             if (rows > 0)
             {
