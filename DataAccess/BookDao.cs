@@ -123,7 +123,6 @@ namespace DataAccess
 					new SqlParameter("@Shao", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Shao;
 
-			Model.Book model=new Model.Book();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -123,7 +123,6 @@ namespace DataAccess
 					new SqlParameter("@Xming", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Xming;
 
-			Model.BorrowRecord model=new Model.BorrowRecord();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -113,7 +113,6 @@ namespace DataAccess
 					new SqlParameter("@Yhming", SqlDbType.NVarChar,50)			};
 			parameters[0].Value = Yhming;
 
-			Model.UserAccount model=new Model.UserAccount();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
