@@ -7,11 +7,11 @@ namespace Model
    /// </summary>
    public class UserLogin
     {
-        private String yhm1;
+        private String yhm;
         public String LoginName
         {
-            set { yhm1 = value; }
-            get { return yhm1; }
+            set { yhm = value; }
+            get { return yhm; }
         }
     }
 }
